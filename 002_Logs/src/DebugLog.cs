@@ -29,9 +29,7 @@ namespace Logs
             {
                 try
                 {
-                    // The path is concatenated by hand and assumes BaseDirectory ends with a
-                    // separator.
-                    using (StreamWriter writer = new StreamWriter(AppDomain.CurrentDomain.BaseDirectory +  "Logs\\" + AppDomain.CurrentDomain.FriendlyName + "\\DebugLog.log", true))
+                    using (StreamWriter writer = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs", AppDomain.CurrentDomain.FriendlyName, "DebugLog.log"), true))
                     {
                         writer.WriteLine(str);
                     }

@@ -1,13 +1,14 @@
 using System;
+using System.Collections;
 using System.IO;
+using System.Linq;
 namespace Logs
 {
     public static class ErrorLog
     {
         public static void WriteLine(Exception ex, string function)
         {
-            // ex.Data.ToString() gives the collection's type name, not its entries.
-            string str = DateTime.Now.ToString() + "\t" + ex.Message + " - " + ex.Data.ToString() + "\t" + function;
+            string str = DateTime.Now.ToString() + "\t" + ex.Message + " - " + string.Join(", ", ex.Data.Cast<DictionaryEntry>().Select(e => e.Key + "=" + e.Value)) + "\t" + function;
             // Creating the folder first keeps the StreamWriter from throwing
             // DirectoryNotFoundException, which would not be retried.
             if (!Directory.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs", AppDomain.CurrentDomain.FriendlyName)))
@@ -21,7 +22,7 @@ namespace Logs
             {
                 try
                 {
-                    using (StreamWriter writer = new StreamWriter(AppDomain.CurrentDomain.BaseDirectory + "Logs\\" + AppDomain.CurrentDomain.FriendlyName + "\\ErrorLog.log", true))
+                    using (StreamWriter writer = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs", AppDomain.CurrentDomain.FriendlyName, "ErrorLog.log"), true))
                         writer.WriteLine(str);
                     break;
 
