@@ -10,12 +10,10 @@ Console.WriteLine("save pacs: " + aets.save("pacs", "PACS_AET"));
 Console.WriteLine("save ct: " + aets.save("ct", "CT_AET"));
 Console.WriteLine("save pacs again: " + aets.save("pacs", "OTHER_AET"));
 Console.WriteLine("AETExists ct: " + aets.AETExists("ct"));
-foreach (var kvp in aets.load())
-    Console.WriteLine("  " + kvp.Key + " = " + kvp.Value);
+PrintList();
 aets.delete("pacs");
 Console.WriteLine("after delete pacs:");
-foreach (var kvp in aets.load())
-    Console.WriteLine("  " + kvp.Key + " = " + kvp.Value);
+PrintList();
 
 DebugLog.WriteLine("example started", "Main", true);
 DebugLog.WriteLine("not written", "Main", false);
@@ -30,3 +28,9 @@ catch (Exception ex)
 
 Console.WriteLine("AETs.ini: " + ini);
 Console.WriteLine("logs: " + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs", AppDomain.CurrentDomain.FriendlyName));
+
+void PrintList()
+{
+    foreach (var kvp in aets.load())
+        Console.WriteLine("  " + kvp.Key + " = " + kvp.Value);
+}
